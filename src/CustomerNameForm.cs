@@ -51,5 +51,8 @@ public sealed class CustomerNameForm : Form
 
         Controls.AddRange(new Control[] { title, info, folderLabel, folder, exe, nameLabel, _txt, intervalLabel, _interval, intervalRange, skip, ok, cancel });
         AcceptButton = ok; CancelButton = cancel;
+        // The read-only folder box is first in tab order; the name box takes the focus instead, so
+        // typing at once replaces the previous customer.
+        ActiveControl = _txt;
     }
 }
